@@ -14,7 +14,7 @@ namespace VineBoom
 {
     [BepInDependency("com.bepis.r2api")]
     [R2APISubmoduleDependency(nameof(ItemAPI), nameof(LanguageAPI), nameof(NetworkingAPI), nameof(SoundAPI))]
-    [BepInPlugin("IxveLor.THUDLenses", "THUDLenses", "1.0.2")]
+    [BepInPlugin(PluginGUID, PluginName, PluginVersion)]
 
     public class ExamplePlugin : BaseUnityPlugin
     {
