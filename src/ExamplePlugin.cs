@@ -3,7 +3,6 @@ using System.Collections;
 using R2API;
 using R2API.Utils;
 using System.IO;
-using VineBoom;
 using RoR2.Audio;
 using R2API.Networking;
 using R2API.Networking.Interfaces;
@@ -50,7 +49,7 @@ namespace VineBoom
 
             // The resource name is the default namespace plus folder and file; if the bank is
             // renamed, stream is null and Awake throws here.
-            using (Stream stream = base.GetType().Assembly.GetManifestResourceStream("VoidReaverVineBoom.Bank.bnk"))
+            using (Stream stream = GetType().Assembly.GetManifestResourceStream("VoidReaverVineBoom.Bank.bnk"))
             {
                 byte[] array = new byte[stream.Length];
                 // Assumes one Read fills the whole array, which holds for an embedded resource
