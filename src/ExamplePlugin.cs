@@ -51,11 +51,11 @@ namespace VineBoom
             // renamed, stream is null and Awake throws here.
             using (Stream stream = GetType().Assembly.GetManifestResourceStream("VoidReaverVineBoom.Bank.bnk"))
             {
-                byte[] array = new byte[stream.Length];
+                byte[] bank = new byte[stream.Length];
                 // Assumes one Read fills the whole array, which holds for an embedded resource
                 // stream.
-                stream.Read(array, 0, array.Length);
-                SoundAPI.SoundBanks.Add(array);
+                stream.Read(bank, 0, bank.Length);
+                SoundAPI.SoundBanks.Add(bank);
                 NetworkSoundEventDef networkSoundEventDef = ScriptableObject.CreateInstance<NetworkSoundEventDef>();
                 networkSoundEventDef.eventName = "PlayVineBoom";
                 ContentAddition.AddNetworkSoundEventDef(networkSoundEventDef);
